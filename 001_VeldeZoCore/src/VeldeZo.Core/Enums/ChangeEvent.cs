@@ -1,0 +1,9 @@
+namespace VeldeZo.Core.Enums
+{
+    public enum ChangeEvent
+    {
+        Add,
+        Remove,
+        Edit
+    }
+}

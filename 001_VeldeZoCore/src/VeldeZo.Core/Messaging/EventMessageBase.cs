@@ -1,0 +1,7 @@
+namespace VeldeZo.Core.Messaging
+{
+    public abstract class EventMessageBase
+    {
+        public string Message { get; protected set; }
+    }
+}

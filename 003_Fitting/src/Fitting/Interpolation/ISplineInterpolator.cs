@@ -1,0 +1,7 @@
+namespace VeldeZo.Components.CognitiveIntelligence.Interpolation
+{
+	public interface ISplineInterpolator
+	{
+		double Interpolate(double point);
+	}
+}

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using VeldeZo.Components.CognitiveIntelligence.Interpolation;
+using VeldeZo.Components.CognitiveIntelligence.TrendModel;
+using VeldeZo.Core.Model;
+
+namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
+{
+    public class SplineFit : IModelFit
+    {
+        public PropertyValuePoint Datum { get; set; }
+
+        private readonly LineInterpolator lineInterpolator;
+        private NonLinearMovingAverageRegressionSpline trendEstimator;
+        private readonly List<PropertyValuePoint> lineCollection = new List<PropertyValuePoint>();
+        private readonly Dictionary<double, double> valuesCache = new Dictionary<double, double>();
+        private readonly int numberOfZones;
+        private double? minimum;
+        private double? maximum;
+        private IReadOnlyCollection<PropertyValuePoint> fittingPoints;
+
+        public SplineFit(int numberOfZones, double? minimum = null, double? maximum = null)
+        {
+            this.numberOfZones = numberOfZones;
+            this.minimum = minimum;
+            this.maximum = maximum;
+            lineInterpolator = new LineInterpolator(new MathProviderFactory());
+        }
+
+        public IReadOnlyCollection<PropertyValuePoint> FittingPoints
+        {
+            get { return fittingPoints; }
+            set
+            {
+                fittingPoints = value;
+                CreateTrend();
+            }
+        }
+
+        public double Fit(IReadOnlyCollection<PropertyValuePoint> dataset)
+        {
+            if (!minimum.HasValue)
+            {
+                minimum = dataset.Select(val => val.MeasureValue).Min();
+            }
+            if (!maximum.HasValue)
+            {
+                maximum = dataset.Select(val => val.MeasureValue).Max();
+            }
+            trendEstimator = new NonLinearMovingAverageRegressionSpline(numberOfZones, dataset);
+            Datum = trendEstimator.GetDatum();
+            FittingPoints = trendEstimator.Centroids;
+            return 1;
+        }
+
+        public double Apply(double x)
+        {
+            if (valuesCache.ContainsKey(x))
+            {
+                return valuesCache[x];
+            }
+            var upperval = lineCollection.Where(val => val.MeasureValue <= x).ToList();
+            var lowerval = lineCollection.Where(val => val.MeasureValue >= x).ToList();
+            PropertyValuePoint a1; 
+            if (upperval.Count > 0) a1 = upperval.OrderByDescending(val => val.MeasureValue).First();
+            else a1 = lowerval.OrderBy(val => val.MeasureValue).First();
+            PropertyValuePoint b1; if (lowerval.Count > 0) b1 = lowerval.OrderBy(val => val.MeasureValue).First();
+            else b1 = upperval.OrderByDescending(val => val.MeasureValue).First();
+            var actualDistance = x/(a1.MeasureValue + b1.MeasureValue);
+            var y = actualDistance * (a1.PropertyValue + b1.PropertyValue);
+            valuesCache.Add(x,y);
+            return y;
+        }
+
+        public IModel ExportToModel()
+        {
+            return new LinearInterpolatedModel(lineCollection);
+        }
+
+        public IReadOnlyCollection<PropertyValuePoint> ExportToPoints()
+        {
+            return lineCollection.ToList();
+        }
+
+        private void CreateTrend()
+        {
+            valuesCache.Clear();
+            if (!minimum.HasValue || !maximum.HasValue)
+            {
+                throw new InvalidOperationException("Minimum and Maximum must be set");
+            }
+            var list = lineInterpolator.InterpolateCubic(fittingPoints, minimum.Value,maximum.Value, 1);
+            lineCollection.Clear();
+            lineCollection.AddRange(list);
+            foreach (var point in lineCollection)
+            {
+                valuesCache.Add(point.MeasureValue,point.PropertyValue);
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace VeldeZo.Components.CognitiveIntelligence.TrendModel
+{
+	public interface IModel
+	{
+		double Apply(double x);
+	}
+}

@@ -1,0 +1,7 @@
+namespace VeldeZo.Components.CognitiveControls.Histogram.Services
+{
+    interface IGaussianityTester
+    {
+        GaussianityTestResult ComputeGaussianity(double[] dataset);
+    }
+}

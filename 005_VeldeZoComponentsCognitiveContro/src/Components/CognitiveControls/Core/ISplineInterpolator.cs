@@ -1,0 +1,7 @@
+namespace VeldeZo.Components.CognitiveControls.Core
+{
+    public interface ISplineInterpolator
+    {
+        double Interpolate(double point);
+    }
+}

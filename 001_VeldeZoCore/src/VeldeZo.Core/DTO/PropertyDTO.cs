@@ -28,6 +28,7 @@ namespace VeldeZo.Core.DTO
         public CellDto Cell { get; set; }
         public string Well { get; set; }
         public string Facies { get; set; }
+        public int FaciesNumber { get; set; }
         public string Zone { get; set; }
         public string Subzone { get; set; }
         public string Segment { get; set; }

@@ -22,9 +22,9 @@ namespace CognitiveIntelligence.Test.Interpolation
         private readonly Mock<ISplineInterpolator> mockSplineInterpolator;
         private readonly Func<double, double> mockInterpolationFunction;
 
-        private readonly DataPointCollection pointData;
+        private readonly PropertyValuePointCollection pointData;
         private readonly LineInterpolator underTest;
-        private List<DataPoint> ResultData;
+        private List<PropertyValuePoint> ResultData;
         private double[] measureValues;
         private double[] propertyValues;
 
@@ -43,19 +43,19 @@ namespace CognitiveIntelligence.Test.Interpolation
                             measureValues = a.ToArray();
                             propertyValues = b.ToArray();
                         });
-            this.pointData = new DataPointCollection
+            this.pointData = new PropertyValuePointCollection
             {
-                new DataPoint { MeasureValue = 10, PropertyValue = 11.6 },
-                new DataPoint { MeasureValue = 20, PropertyValue = 12.5 },
-                new DataPoint { MeasureValue = 30, PropertyValue = 15.3 },
-                new DataPoint { MeasureValue = 40, PropertyValue = 15.6 },
-                new DataPoint { MeasureValue = 50, PropertyValue = 15.8 },
+                new PropertyValuePoint { MeasureValue = 10, PropertyValue = 11.6 },
+                new PropertyValuePoint { MeasureValue = 20, PropertyValue = 12.5 },
+                new PropertyValuePoint { MeasureValue = 30, PropertyValue = 15.3 },
+                new PropertyValuePoint { MeasureValue = 40, PropertyValue = 15.6 },
+                new PropertyValuePoint { MeasureValue = 50, PropertyValue = 15.8 },
             };
 
             underTest = new LineInterpolator(this.mockMathProviderFactory.Object);
         }
 
-        [TestFixtureSetUp]
+        [OneTimeSetUp]
         public void TestFixtureSetUp()
         {
             ResultData = underTest.InterpolateCubic(pointData, MinimumValue, MaximumValue, StepValue).ToList();

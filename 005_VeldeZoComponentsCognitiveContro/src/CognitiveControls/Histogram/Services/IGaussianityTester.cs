@@ -1,7 +1,0 @@
-namespace VeldeZo.Components.CognitiveControls.Histogram.Services
-{
-    interface IGaussianityTester
-    {
-        GaussianityTestResult ComputeGaussianity(double[] dataset);
-    }
-}

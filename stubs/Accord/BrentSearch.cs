@@ -7,8 +7,8 @@ namespace Accord.Math.Optimization
     /// Finds the minimum of a function of one variable between two bounds.
     /// </summary>
     /// <remarks>
-    /// MathNet.Numerics' GoldenSectionMinimizer refuses a minimum that lies at a bound,
-    /// so the golden-section search, which keeps to the bounds, is done here.
+    /// MathNet.Numerics' GoldenSectionMinimizer refuses bounds whose first inner point does not bracket the minimum,
+    /// as when the minimum lies at or near a bound, so the golden-section search, which keeps to the bounds, is done here.
     /// </remarks>
     public class BrentSearch
     {

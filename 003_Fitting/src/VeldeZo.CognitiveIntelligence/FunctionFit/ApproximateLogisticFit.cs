@@ -96,7 +96,7 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
 
         public IModel ExportToModel()
         {
-            Func<double, double> measureTransformation = (double x) => x;
+            Func<double, double> measureTransformation = Apply;
 
             var model = new LogisticModel(this.min, this.max, hill, this.x50, measureTransformation);
             return model;

@@ -49,6 +49,8 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
             multiplier = regression.Slope;
             constant = regression.Intercept;
 
+            Splinify(dataset);
+
             var residual = dataset.Sum(point => Math.Pow(point.PropertyValue - regression.Compute(point.MeasureValue), 2));
 
             return residual;

@@ -25,6 +25,11 @@ namespace CognitiveIntelligence.Test.FunctionFit
                 Assert.That(fit.Apply(x), Is.EqualTo((2 * x) + 1).Within(1e-9));
                 Assert.That(model.Apply(x), Is.EqualTo(fit.Apply(x)).Within(1e-9));
             }
+
+            var points = fit.ExportToPoints();
+            Assert.That(points.First().MeasureValue, Is.EqualTo(0).Within(1e-9));
+            Assert.That(points.Last().MeasureValue, Is.EqualTo(9).Within(1e-9));
+            Assert.That(points.Select(point => point.PropertyValue - fit.Apply(point.MeasureValue)), Has.All.EqualTo(0).Within(1e-9));
         }
 
         [Test]
@@ -40,6 +45,9 @@ namespace CognitiveIntelligence.Test.FunctionFit
 
             Assert.That(residual, Is.LessThan(0.02 * spread));
             Assert.That(data.Select(point => Math.Abs(fit.Apply(point.MeasureValue) - point.PropertyValue)), Has.All.LessThan(0.3));
+
+            var model = fit.ExportToModel();
+            Assert.That(data.Select(point => model.Apply(point.MeasureValue) - fit.Apply(point.MeasureValue)), Has.All.EqualTo(0).Within(1e-9));
         }
     }
 }

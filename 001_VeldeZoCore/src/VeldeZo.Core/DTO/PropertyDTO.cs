@@ -14,7 +14,7 @@ namespace VeldeZo.Core.DTO
             if (ReferenceEquals(this, other))
                 return true;
 
-            return other.Name == Name || other.Id == Id;
+            return other.Name == Name && other.Id == Id;
         }
         public override int GetHashCode()
         {

@@ -19,9 +19,9 @@ namespace VeldeZo.Components.CognitiveIntelligence.Services
         public IEnumerable<PropertyValuePoint> GetBinnedData(IEnumerable<PropertyValuePoint> data, int numberOfBins, double min, double max)
         {
             // Arg checks
-            if (numberOfBins <= 0)
+            if (numberOfBins <= 1)
             {
-                throw new System.ArgumentException("Number of bins must be a positive number", nameof(numberOfBins));
+                throw new System.ArgumentException("Number of bins must be greater than one", nameof(numberOfBins));
             }
             if (min == max)
             {

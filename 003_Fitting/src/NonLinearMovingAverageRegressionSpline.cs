@@ -68,7 +68,7 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
             for (int i = 0; i < numberOfIntervals; i++)
             {
                 intervalWidthX = kernel.value(i)/d1*rangeX;
-                var upper = lower + (i + 1)*intervalWidthX;
+                var upper = i == numberOfIntervals - 1 ? maxX : lower + intervalWidthX;
                 var dataInInterval = dataset.Where(val => val.MeasureValue >= lower && val.MeasureValue <= upper).ToList();
                 if (dataInInterval.Count > 0)
                 {

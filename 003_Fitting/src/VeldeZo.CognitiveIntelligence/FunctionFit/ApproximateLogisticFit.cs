@@ -58,7 +58,7 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
             {
                 return dataset.Select(datum => new
                 {
-                    datum, prediction = Sigmoid1(
+                    datum, prediction = Sigmoid(
                         estimateYMin,
                         estimateYMax,
                         estimateX50,
@@ -81,7 +81,7 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
             this.x50 = estimateX50;
             this.hill = optValue;
 
-            var residual = dataset.Sum(point => Math.Pow(point.PropertyValue - Sigmoid1(min, max, x50, hill, point.MeasureValue),
+            var residual = dataset.Sum(point => Math.Pow(point.PropertyValue - Sigmoid(min, max, x50, hill, point.MeasureValue),
                 2));
 
             return residual;
@@ -131,11 +131,11 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
             var xMin = dataset.Min(val => val.MeasureValue);
             var xMax = dataset.Max(val => val.MeasureValue);
 
-            points.Add(new PropertyValuePoint(xMin, Sigmoid1(min, max, x50, hill, xMin)));
+            points.Add(new PropertyValuePoint(xMin, Sigmoid(min, max, x50, hill, xMin)));
 
             for (var x = xMin; x <= xMax; x += stepSize)
             {
-                var point = new PropertyValuePoint(x, Sigmoid1(min, max, x50, hill, x));
+                var point = new PropertyValuePoint(x, Sigmoid(min, max, x50, hill, x));
 
                 var absDistance = Math.Sqrt(Math.Pow(point.MeasureValue - points[points.Count - 1].MeasureValue, 2) +
                                             Math.Pow(point.PropertyValue - points[points.Count - 1].PropertyValue, 2));
@@ -147,6 +147,11 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
             }
 
             return points;
+        }
+
+        private double Sigmoid(double min, double max, double x50, double hill, double x)
+        {
+            return logisticFunction == SigmoidFunction.Sigmoid1 ? Sigmoid1(min, max, x50, hill, x) : Sigmoid2(min, max, x50, hill, x);
         }
 
         private static double Sigmoid1(double min, double max, double x50, double hill, double x)

@@ -32,14 +32,15 @@ namespace CognitiveIntelligence.Test.FunctionFit
             Assert.That(points.Select(point => point.PropertyValue - fit.Apply(point.MeasureValue)), Has.All.EqualTo(0).Within(1e-9));
         }
 
-        [Test]
-        public void ApproximateLogisticFit_fits_sigmoid_data_with_a_small_residual_and_Apply_follows_it()
+        [TestCase(ApproximateLogisticFit.SigmoidFunction.Sigmoid1)]
+        [TestCase(ApproximateLogisticFit.SigmoidFunction.Sigmoid2)]
+        public void ApproximateLogisticFit_fits_sigmoid_data_with_a_small_residual_and_Apply_and_its_spline_follow_it(ApproximateLogisticFit.SigmoidFunction function)
         {
-            Func<double, double> sigmoid = x => 1 + (4 / (1 + Math.Pow(10.5 / x, 4)));
+            Func<double, double> sigmoid = x => 1 + (4 / (1 + (function == ApproximateLogisticFit.SigmoidFunction.Sigmoid1 ? Math.Pow(10.5 / x, 4) : Math.Pow(10, (10.5 - x) * 0.3))));
             var data = Enumerable.Range(1, 20).Select(x => new PropertyValuePoint(x, sigmoid(x))).ToArray();
             var mean = data.Average(point => point.PropertyValue);
             var spread = data.Sum(point => Math.Pow(point.PropertyValue - mean, 2));
-            var fit = new ApproximateLogisticFit(ApproximateLogisticFit.SigmoidFunction.Sigmoid1);
+            var fit = new ApproximateLogisticFit(function);
 
             var residual = fit.Fit(data);
 
@@ -48,6 +49,9 @@ namespace CognitiveIntelligence.Test.FunctionFit
 
             var model = fit.ExportToModel();
             Assert.That(data.Select(point => model.Apply(point.MeasureValue) - fit.Apply(point.MeasureValue)), Has.All.EqualTo(0).Within(1e-9));
+
+            fit.Splinify(data);
+            Assert.That(fit.ExportToPoints().Select(point => Math.Abs(point.PropertyValue - fit.Apply(point.MeasureValue))), Has.All.LessThan(0.05));
         }
     }
 }

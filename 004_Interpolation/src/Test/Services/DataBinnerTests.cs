@@ -24,9 +24,10 @@ namespace CognitiveIntelligence.Test.Services
         }
 
         [TestCase(0, 0, 10)]
+        [TestCase(1, 0, 10)]
         [TestCase(-2, 0, 10)]
         [TestCase(5, 3, 3)]
-        public void A_bin_count_that_is_not_positive_or_equal_limits_are_refused(int numberOfBins, double min, double max)
+        public void A_bin_count_below_two_or_equal_limits_are_refused(int numberOfBins, double min, double max)
         {
             Assert.Throws<ArgumentException>(() => new DataBinner().GetBinnedData(new PropertyValuePoint[0], numberOfBins, min, max));
         }

@@ -33,6 +33,12 @@ namespace CognitiveIntelligence.Test.Services
 
             Assert.That(detrended.Select(point => point.MeasureValue), Is.EqualTo(Data.Select(point => point.MeasureValue)));
             Assert.That(detrended.Select(point => point.PropertyValue), Is.EqualTo(Data.Select(point => point.PropertyValue - model.Apply(point.MeasureValue))).Within(1e-9));
+
+            // Between two points of the line, the fit and its model interpolate linearly.
+            var line = fit.ExportToPoints().ToArray();
+            var between = line[15].PropertyValue + (0.25 * (line[16].PropertyValue - line[15].PropertyValue));
+            Assert.That(fit.Apply(10.25), Is.EqualTo(between).Within(1e-9));
+            Assert.That(model.Apply(10.25), Is.EqualTo(between).Within(1e-9));
         }
 
         [Test]
@@ -46,6 +52,10 @@ namespace CognitiveIntelligence.Test.Services
 
             Assert.That(fit.ExportToPoints().First().MeasureValue, Is.EqualTo(0));
             Assert.That(fit.ExportToPoints().Last().MeasureValue, Is.EqualTo(39));
+
+            // Six intervals whose kernel-scaled widths add up to the range: the last holds the measures 35 to 39.
+            Assert.That(fit.FittingPoints, Has.Count.EqualTo(6));
+            Assert.That(fit.FittingPoints.Last().MeasureValue, Is.EqualTo(37));
         }
     }
 }

@@ -36,8 +36,8 @@ namespace VeldeZo.Components.CognitiveIntelligence.TrendModel
 				prevIndustrial = nextPoints.OrderByDescending(val => val.MeasureValue).First();
 			}
 
-			var w = x / (nextIndustrial.MeasureValue + prevIndustrial.MeasureValue);
-			var fittedValue = w * (nextIndustrial.PropertyValue + prevIndustrial.PropertyValue);
+			var w = prevIndustrial.MeasureValue == nextIndustrial.MeasureValue ? 0 : (x - nextIndustrial.MeasureValue) / (prevIndustrial.MeasureValue - nextIndustrial.MeasureValue);
+			var fittedValue = nextIndustrial.PropertyValue + w * (prevIndustrial.PropertyValue - nextIndustrial.PropertyValue);
 
 			ValueCache[x] = fittedValue;
 

@@ -18,6 +18,8 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
         private readonly int numberOfZones;
         private double? minimum;
         private double? maximum;
+        private readonly double? givenMinimum;
+        private readonly double? givenMaximum;
         private IReadOnlyCollection<PropertyValuePoint> fittingPoints;
 
         public SplineFit(int numberOfZones, double? minimum = null, double? maximum = null)
@@ -25,6 +27,8 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
             this.numberOfZones = numberOfZones;
             this.minimum = minimum;
             this.maximum = maximum;
+            this.givenMinimum = minimum;
+            this.givenMaximum = maximum;
             lineInterpolator = new LineInterpolator(new MathProviderFactory());
         }
 
@@ -40,11 +44,11 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
 
         public double Fit(IReadOnlyCollection<PropertyValuePoint> dataset)
         {
-            if (!minimum.HasValue)
+            if (!givenMinimum.HasValue)
             {
                 minimum = dataset.Select(val => val.MeasureValue).Min();
             }
-            if (!maximum.HasValue)
+            if (!givenMaximum.HasValue)
             {
                 maximum = dataset.Select(val => val.MeasureValue).Max();
             }
@@ -67,8 +71,8 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
             else a1 = lowerval.OrderBy(val => val.MeasureValue).First();
             PropertyValuePoint b1; if (lowerval.Count > 0) b1 = lowerval.OrderBy(val => val.MeasureValue).First();
             else b1 = upperval.OrderByDescending(val => val.MeasureValue).First();
-            var actualDistance = x/(a1.MeasureValue + b1.MeasureValue);
-            var y = actualDistance * (a1.PropertyValue + b1.PropertyValue);
+            var actualDistance = b1.MeasureValue == a1.MeasureValue ? 0 : (x - a1.MeasureValue)/(b1.MeasureValue - a1.MeasureValue);
+            var y = a1.PropertyValue + actualDistance * (b1.PropertyValue - a1.PropertyValue);
             valuesCache.Add(x,y);
             return y;
         }

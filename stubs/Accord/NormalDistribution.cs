@@ -4,22 +4,17 @@ namespace Accord.Statistics.Distributions.Univariate
     using MathNet.Numerics.Distributions;
 
     /// <summary>
-    /// A normal distribution, of which VeldeZo uses the standard one.
+    /// A normal distribution of a given mean and standard deviation.
     /// </summary>
     public class NormalDistribution
     {
         private readonly double mean;
         private readonly double standardDeviation;
 
-        private NormalDistribution(double mean, double standardDeviation)
+        public NormalDistribution(double mean, double standardDeviation)
         {
             this.mean = mean;
             this.standardDeviation = standardDeviation;
-        }
-
-        public static NormalDistribution Standard
-        {
-            get { return new NormalDistribution(0, 1); }
         }
 
         internal double CumulativeProbability(double x)

@@ -11,7 +11,7 @@ namespace CognitiveIntelligence.Test.StatisticalTest
     using NUnit.Framework;
 
     /// <summary>
-    /// The Kolmogorov-Smirnov test against the standard normal, as the fitting library and the histogram control run it.
+    /// The Kolmogorov-Smirnov test against the normal of the sample's mean and spread, as the fitting library and the histogram control run it.
     /// </summary>
     [TestFixture]
     public class GaussianityTests
@@ -34,15 +34,18 @@ namespace CognitiveIntelligence.Test.StatisticalTest
         }
 
         [TestCaseSource(nameof(Tests))]
-        public void A_sample_from_the_standard_normal_is_not_significant_and_one_far_from_it_is(Func<double[], Tuple<bool, double>> test)
+        public void A_sample_from_a_normal_of_any_mean_and_spread_is_not_significant_and_one_far_from_normal_is(Func<double[], Tuple<bool, double>> test)
         {
             var normal = test(StandardNormalSample);
-            var shifted = test(StandardNormalSample.Select(value => value + 1).ToArray());
+            var shiftedAndSpread = test(StandardNormalSample.Select(value => 5 + (2 * value)).ToArray());
+            var twoPeaks = test(StandardNormalSample.Select(value => (double)Math.Sign(value)).ToArray());
 
             Assert.That(normal.Item1, Is.False);
             Assert.That(normal.Item2, Is.GreaterThan(0.5));
-            Assert.That(shifted.Item1, Is.True);
-            Assert.That(shifted.Item2, Is.LessThan(0.05));
+            Assert.That(shiftedAndSpread.Item1, Is.False);
+            Assert.That(shiftedAndSpread.Item2, Is.GreaterThan(0.5));
+            Assert.That(twoPeaks.Item1, Is.True);
+            Assert.That(twoPeaks.Item2, Is.LessThan(0.05));
         }
     }
 }

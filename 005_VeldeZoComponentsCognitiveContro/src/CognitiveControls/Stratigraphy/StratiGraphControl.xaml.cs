@@ -96,7 +96,15 @@ namespace VeldeZo.Components.CognitiveControls.Stratigraphy
         private static Color GetColor(string colorCode)
         {
             var color = Colors.DarkGray;
-            var potentialColor = ColorConverter.ConvertFromString(colorCode);
+            object potentialColor = null;
+            try
+            {
+                potentialColor = ColorConverter.ConvertFromString(colorCode);
+            }
+            catch (FormatException)
+            {
+                // not a colour: the gray stays
+            }
             if (potentialColor != null)
             {
                 color = (Color)potentialColor;

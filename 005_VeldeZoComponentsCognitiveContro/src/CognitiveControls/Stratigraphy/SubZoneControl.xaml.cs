@@ -27,8 +27,8 @@ namespace VeldeZo.Components.CognitiveControls.Stratigraphy
 
         private void BindRawValues(PropertyValuePoint[] kLayers)
         {
-            var valueRangeMin = kLayers.Select(k => k.MeasureValue).Min();
-            var valueRangeMax = kLayers.Select(k => k.MeasureValue).Max();
+            var valueRangeMin = kLayers.Select(k => k.MeasureValue).DefaultIfEmpty().Min();
+            var valueRangeMax = kLayers.Select(k => k.MeasureValue).DefaultIfEmpty().Max();
 
             var xAxis = spectrumGraph.PrimaryAxis as NumericalAxis;
             xAxis.Minimum = RangeStart;

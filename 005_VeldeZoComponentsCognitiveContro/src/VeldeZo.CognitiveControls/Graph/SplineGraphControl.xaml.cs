@@ -132,7 +132,7 @@ namespace VeldeZo.Components.CognitiveControls.Graph
             set
             {
                 graphOrientation = value;
-                NotifyPropertyChanged("Orientation");
+                NotifyPropertyChanged("GraphOrientation");
             }
         }
 
@@ -337,7 +337,7 @@ namespace VeldeZo.Components.CognitiveControls.Graph
                 var next = LineDataPoints[i + 1];
                 var rise = next.PropertyValue - current.PropertyValue;
                 var run = next.MeasureValue - current.MeasureValue;
-                if (run == 0) return;
+                if (run == 0) continue;
 
                 var gradient = rise / run;
 
@@ -390,7 +390,7 @@ namespace VeldeZo.Components.CognitiveControls.Graph
 
             switch (propertyName)
             {
-                case "Orientation":
+                case "GraphOrientation":
                     SetOrientation();
                     break;
                 default:

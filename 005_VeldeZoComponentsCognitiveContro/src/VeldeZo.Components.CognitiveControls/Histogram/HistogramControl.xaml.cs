@@ -106,11 +106,10 @@ namespace VeldeZo.Components.CognitiveControls.Histogram
             this.stdev = Math.Sqrt(dataset.Select(p => Math.Pow(p - this.mean, 2)).Average());
             this.smallestValue = orderedData.First();
             this.biggestValue = orderedData.Last();
-            this.step = this.biggestValue == this.smallestValue ? 1 : (this.biggestValue - this.smallestValue) / numberOfValues;
+            this.numberOfBins = this.EstimateNumberOfBins(numberOfValues, this.stdev);
+            this.step = this.biggestValue == this.smallestValue ? 1 : (this.biggestValue - this.smallestValue) / numberOfBins;
 
-            if (this.numberOfBins <= 0) this.numberOfBins = this.EstimateNumberOfBins(numberOfValues, this.stdev);
-
-            var interval = (biggestValue - smallestValue) / numberOfBins;
+            var interval = this.step;
 
             Enumerable.Range(0, numberOfBins).ToList()
                 .ForEach(i => this.binDictionary.Add(i, 0));
@@ -189,7 +188,7 @@ namespace VeldeZo.Components.CognitiveControls.Histogram
 
                 var y = GetNormalDistributionPdf(mean, stdev, x);
 
-                normalDistrubtionPoints.Add(new Point(x1, y));
+                normalDistrubtionPoints.Add(new Point(i, y));
             }
 
             var sum = normalDistrubtionPoints.Select(val => val.Y).Sum();
@@ -212,6 +211,7 @@ namespace VeldeZo.Components.CognitiveControls.Histogram
         private void CreateAxisLabels()
         {
             var position = 0;
+            this.xAxis.CustomLabels.Clear();
             var bins = this.intervalDictionary.OrderBy(val => val.Key).Select(val => Math.Round(val.Value, 3)).ToList();
             bins.ForEach(
                 labelString =>
@@ -264,6 +264,7 @@ namespace VeldeZo.Components.CognitiveControls.Histogram
             var significantColor = isSignificant ? Colors.Red : Colors.Green;
 
             this.gaussianityLabel.Foreground = new SolidColorBrush(significantColor);
+            this.gaussianityLabel.Visibility = Visibility.Visible;
         }
 
         /// <summary>

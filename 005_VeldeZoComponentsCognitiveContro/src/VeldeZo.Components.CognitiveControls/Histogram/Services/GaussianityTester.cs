@@ -1,6 +1,7 @@
 using Accord.Statistics.Distributions;
 using Accord.Statistics.Distributions.Univariate;
 using Accord.Statistics.Testing;
+using MathNet.Numerics.Statistics;
 
 namespace VeldeZo.Components.CognitiveControls.Histogram.Services
 {
@@ -17,7 +18,7 @@ namespace VeldeZo.Components.CognitiveControls.Histogram.Services
         public GaussianityTestResult ComputeGaussianity(double[] dataset)
         {
             // https://en.wikipedia.org/wiki/Kolmogorov%E2%80%93Smirnov_test
-            var distribution = NormalDistribution.Standard;
+            var distribution = new NormalDistribution(dataset.Mean(), dataset.StandardDeviation());
             var test = new KolmogorovSmirnovTest(dataset, distribution);
 
             var statistic = test.Statistic;

@@ -155,7 +155,15 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Controls
         private Color GetColour(ZoneDto zone)
         {
             // Convert the colour code to a colour
-            var zoneColour = (Color)ColorConverter.ConvertFromString(zone.ColourCode);
+            var zoneColour = Colors.DarkGray;
+            try
+            {
+                zoneColour = (Color)ColorConverter.ConvertFromString(zone.ColourCode);
+            }
+            catch (System.FormatException)
+            {
+                // not a colour: the gray stays
+            }
 
             return zoneColour;
         }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Accord.Statistics.Distributions.Univariate;
 using Accord.Statistics.Testing;
+using MathNet.Numerics.Statistics;
 
 namespace VeldeZo.Components.CognitiveIntelligence.StatisticalTest
 {
@@ -9,8 +10,8 @@ namespace VeldeZo.Components.CognitiveIntelligence.StatisticalTest
     {
         public GaussianityTestResult CheckDataset(ICollection<double> dataset)
         {
-            var stdNormal = NormalDistribution.Standard;
-            var kolmogorovTest = new KolmogorovSmirnovTest(dataset.ToArray(), stdNormal);
+            var normal = new NormalDistribution(dataset.Mean(), dataset.StandardDeviation());
+            var kolmogorovTest = new KolmogorovSmirnovTest(dataset.ToArray(), normal);
             var testStat = kolmogorovTest.Statistic;
             var pvalue = kolmogorovTest.PValue;
             var isSignificant = kolmogorovTest.Significant;

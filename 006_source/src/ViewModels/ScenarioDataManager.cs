@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using VeldeZo.Components.CognitiveIntelligence.FunctionFit;
 using VeldeZo.Components.CognitiveIntelligence.Services;
@@ -161,7 +162,7 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Services
             yield return "X, Y, Z, K, FN, PV, f1(PV), f2(PV), f3(PV), f4(PV)";
             foreach (var row in this.underlyingData)
             {
-                var rowValue = string.Join(",", row);
+                var rowValue = string.Join(",", row.Select(value => Convert.ToString(value, CultureInfo.InvariantCulture)));
                 yield return rowValue;
             }
         }

@@ -2,6 +2,7 @@ namespace CognitiveIntelligence.Test.Scenario
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
 
@@ -73,7 +74,13 @@ namespace CognitiveIntelligence.Test.Scenario
         [Test]
         public void FitTrend_fills_the_fitted_line_and_trend_points_and_detrends_the_output()
         {
+            var changed = new List<string>();
+            this.viewModel.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
             this.viewModel.FitTrend(AnalysisTrendType.MapX);
+
+            // One notice that all of the view model's properties changed.
+            Assert.That(changed, Is.EqualTo(new[] { string.Empty }));
 
             var set = this.sets[AnalysisTrendType.MapX];
             Assert.That(set.LineDataPoints, Is.Not.Empty);
@@ -112,7 +119,8 @@ namespace CognitiveIntelligence.Test.Scenario
         }
 
         [Test]
-        public void ExportData_writes_the_header_and_one_line_per_cell_with_the_detrended_column()
+        [SetCulture("de-DE")]
+        public void ExportData_writes_the_header_and_one_line_per_cell_with_the_detrended_column_in_any_culture()
         {
             this.viewModel.FitTrend(AnalysisTrendType.MapX);
             var path = Path.GetTempFileName();
@@ -123,9 +131,9 @@ namespace CognitiveIntelligence.Test.Scenario
                 var lines = File.ReadAllLines(path);
                 Assert.That(lines[0], Is.EqualTo("X, Y, Z, K, FN, PV, f1(PV), f2(PV), f3(PV), f4(PV)"));
                 var rows = lines.Skip(1).Select(line => line.Split(',')).ToArray();
-                Assert.That(rows.Select(row => double.Parse(row[0])), Is.EqualTo(this.data.Select(item => item.Cell.X)));
-                Assert.That(rows.Select(row => double.Parse(row[5])), Is.EqualTo(this.data.Select(item => item.Value)).Within(1e-9));
-                Assert.That(rows.Select(row => double.Parse(row[6])), Is.EqualTo(this.viewModel.OutputData).Within(1e-9));
+                Assert.That(rows.Select(row => double.Parse(row[0], CultureInfo.InvariantCulture)), Is.EqualTo(this.data.Select(item => item.Cell.X)));
+                Assert.That(rows.Select(row => double.Parse(row[5], CultureInfo.InvariantCulture)), Is.EqualTo(this.data.Select(item => item.Value)).Within(1e-9));
+                Assert.That(rows.Select(row => double.Parse(row[6], CultureInfo.InvariantCulture)), Is.EqualTo(this.viewModel.OutputData).Within(1e-9));
             }
             finally
             {

@@ -26,6 +26,12 @@ namespace VeldeZo.Components.CognitiveControls.Stratigraphy
 
         public void Bind(ZoneDto[] zones)
         {
+            subzonesGrid.Children.Clear();
+            subzonesGrid.RowDefinitions.Clear();
+            subzoneDictionary.Clear();
+
+            // A zone with no subzones has no rows
+            zones = zones.Where(zone => zone.Subzones != null && zone.Subzones.Length > 0).ToArray();
             var i = 0;
             foreach (var subzone in zones.SelectMany(zone => zone.Subzones))
             {

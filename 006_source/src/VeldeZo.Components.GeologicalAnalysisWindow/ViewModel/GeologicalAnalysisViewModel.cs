@@ -145,21 +145,21 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.ViewModel
 			this.MinLimitProperty = this.scenarioDataManager.GetMinimumValue();
 			this.MaxLimitProperty = this.scenarioDataManager.GetMaximumValue();
 
-			this.OnPropertyChanged();
+			this.OnPropertyChanged(string.Empty);
 		}
 
 		public void FitTrend(AnalysisTrendType analysisTrendType)
 		{
 			this.scenarioDataManager.FitTrend(analysisTrendType);
 
-			this.OnPropertyChanged();
+			this.OnPropertyChanged(string.Empty);
 		}
 
 		public void AdjustTrend(AnalysisTrendType analysisTrendType, PropertyValuePoint[] trendPoints)
 		{
 			this.scenarioDataManager.AdjustTrend(analysisTrendType, trendPoints);
 
-			this.OnPropertyChanged();
+			this.OnPropertyChanged(string.Empty);
 		}
 
 		public void ExportData(string filePath)

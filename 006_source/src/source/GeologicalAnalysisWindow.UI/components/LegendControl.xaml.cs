@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -31,8 +32,11 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Controls
             byte subRow = 0;
             byte zoneRow = 0;
             Zones.Clear();
+            Grid1.Children.Clear();
+            Grid1.RowDefinitions.Clear();
 
-            foreach (var zone in zones)
+            // A zone with no subzones has no rows
+            foreach (var zone in zones.Where(zone => zone.Subzones != null && zone.Subzones.Length > 0))
             {
                 // Grab zone colour
                 var zoneColor = GetColour(zone);

@@ -1,6 +1,7 @@
 namespace GeologicalAnalysisWindow.TestHarness
 {
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Linq;
     using VeldeZo.Core.DTO;
     using VeldeZo.Components.GeologicalAnalysisWindow;
@@ -156,9 +157,9 @@ namespace GeologicalAnalysisWindow.TestHarness
         {
             return new CellDto
                 {
-                    X = System.Convert.ToDouble(itemParts[2]),
-                    Y = System.Convert.ToDouble(itemParts[3]),
-                    Z = System.Convert.ToDouble(itemParts[4]),
+                    X = System.Convert.ToDouble(itemParts[2], CultureInfo.InvariantCulture),
+                    Y = System.Convert.ToDouble(itemParts[3], CultureInfo.InvariantCulture),
+                    Z = System.Convert.ToDouble(itemParts[4], CultureInfo.InvariantCulture),
                     I = System.Convert.ToInt32(itemParts[5]),
                     J = System.Convert.ToInt32(itemParts[6]),
                     K = System.Convert.ToInt32(itemParts[7])
@@ -204,8 +205,8 @@ namespace GeologicalAnalysisWindow.TestHarness
                         Facies = itemParts[10],
                         FaciesNumber = this.faciesIndex[itemParts[10]],
                         Segment = itemParts[11],
-                        Distance = System.Convert.ToDouble(itemParts[12]), 
-                        Value = System.Convert.ToDouble(itemParts[i])
+                        Distance = System.Convert.ToDouble(itemParts[12], CultureInfo.InvariantCulture), 
+                        Value = System.Convert.ToDouble(itemParts[i], CultureInfo.InvariantCulture)
                     };
                 this.propertyItems[i].Add(propertyDataItem);
             }

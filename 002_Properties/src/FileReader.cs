@@ -16,13 +16,18 @@ namespace GeologicalAnalysisWindow.TestHarness
         public IEnumerable<string> ReadFile(string filename)
         {
             var file = new StreamReader(string.Format(@"Data\{0}.csv", filename));
-            string line;
-            while ((line = file.ReadLine())!=null)
+            try
             {
-                yield return line;
+                string line;
+                while ((line = file.ReadLine())!=null)
+                {
+                    yield return line;
+                }
             }
-
-            file.Close();
+            finally
+            {
+                file.Close();
+            }
         }
     }
 }

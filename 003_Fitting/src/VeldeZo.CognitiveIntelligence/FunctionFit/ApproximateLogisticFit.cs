@@ -89,8 +89,7 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
 
         public double Apply(double x)
         {
-            if(this.logisticFunction == SigmoidFunction.Sigmoid1) return Sigmoid1(this.min, this.max, this.x50, this.hill, x);
-            else return Sigmoid2(this.min, this.max, this.x50, this.hill, x);
+            return Sigmoid(this.min, this.max, this.x50, this.hill, x);
 
         }
 

@@ -68,8 +68,10 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
             for (int i = 0; i < numberOfIntervals; i++)
             {
                 intervalWidthX = kernel.value(i)/d1*rangeX;
-                var upper = i == numberOfIntervals - 1 ? maxX : lower + intervalWidthX;
-                var dataInInterval = dataset.Where(val => val.MeasureValue >= lower && val.MeasureValue <= upper).ToList();
+                var isLast = i == numberOfIntervals - 1;
+                var upper = isLast ? maxX : lower + intervalWidthX;
+                // A measure on the boundary belongs to the interval above it; the last interval keeps its upper end.
+                var dataInInterval = dataset.Where(val => val.MeasureValue >= lower && (val.MeasureValue < upper || isLast)).ToList();
                 if (dataInInterval.Count > 0)
                 {
                     var cluster = new Cluster(dataInInterval);

@@ -57,5 +57,20 @@ namespace CognitiveIntelligence.Test.Services
             Assert.That(fit.FittingPoints, Has.Count.EqualTo(6));
             Assert.That(fit.FittingPoints.Last().MeasureValue, Is.EqualTo(37));
         }
+
+        [Test]
+        public void A_measure_on_an_interval_boundary_falls_in_one_interval_only()
+        {
+            // Four wells of ten cells; 900 lies on the boundary between the second and third intervals.
+            var wells = new[] { 600.0, 900, 1500, 2100 }
+                .SelectMany(x => Enumerable.Range(0, 10).Select(cell => new PropertyValuePoint(x, 20 - (x / 300) + cell)))
+                .ToArray();
+            var applicator = new TrendApplicator(new LinearDetrender());
+
+            var fit = applicator.Fit(wells, 600, 2100);
+
+            Assert.That(fit.FittingPoints.Select(point => point.MeasureValue), Is.EqualTo(new[] { 600.0, 900, 1500, 2100 }));
+            Assert.That(applicator.DetrendData(wells, fit).Select(point => point.PropertyValue), Has.None.NaN);
+        }
     }
 }

@@ -62,11 +62,11 @@ namespace GeologicalAnalysisWindow.TestHarness
         public static void ColorizeFacies(FaciesDto[] facies)
         {
             byte colorIndex = 0;
-            foreach (var face in facies)
+            foreach (var faciesItem in facies)
             {
-                var faceColor = faciesColorToChooseFrom[colorIndex % faciesColorToChooseFrom.Length];
-                var faceColorCode = System.Windows.Media.Color.FromArgb(128, faceColor.R, faceColor.G, faceColor.B);
-                face.ColorCode = faceColorCode.ToString();
+                var faciesColor = faciesColorToChooseFrom[colorIndex % faciesColorToChooseFrom.Length];
+                var faciesColorCode = System.Windows.Media.Color.FromArgb(128, faciesColor.R, faciesColor.G, faciesColor.B);
+                faciesItem.ColorCode = faciesColorCode.ToString();
                 colorIndex++;
             }
         }

@@ -171,8 +171,8 @@ namespace GeologicalAnalysisWindow.TestHarness
             for (int i = 13; i < itemParts.Length; i++)
             {
                 var name = itemParts[i];
-                var cellStates = new PropertyDto { Name = name };
-                gridDto.Properties = AddItem(gridDto.Properties, cellStates);
+                var property = new PropertyDto { Name = name };
+                gridDto.Properties = AddItem(gridDto.Properties, property);
                 propertyIndex.Add(name, i);
                 propertyItems.Add(i, new List<PropertyDataItem>());
             }

@@ -236,12 +236,12 @@ namespace VeldeZo.Components.CognitiveControls.Graph
             for (var i = 0; i < TrendDataPoints.Count; i++)
             {
                 var p = TrendDataPoints[i];
-                var temp = distance(p, pt);
+                var pointDistance = distance(p, pt);
 
-                if (temp <= distanceClosest)
+                if (pointDistance <= distanceClosest)
                 {
                     closest = p;
-                    distanceClosest = temp;
+                    distanceClosest = pointDistance;
                     pointToMoveIndex = i;
                 }
             }
@@ -251,11 +251,11 @@ namespace VeldeZo.Components.CognitiveControls.Graph
             pointToMove = closest;
 
             this.SelectedDataPoints.Add(closest);
-            changeColorOfSpline(Colors.LightGray);
+            ChangeColorOfSpline(Colors.LightGray);
 
         }
 
-        private void changeColorOfSpline(Color newColor)
+        private void ChangeColorOfSpline(Color newColor)
         {
             SolidColorBrush scb = new SolidColorBrush(newColor);
             this.fittedLineSeries.Interior = scb;
@@ -284,7 +284,7 @@ namespace VeldeZo.Components.CognitiveControls.Graph
                 this.TrendChanged(this,
                     new TrendChangedEventHandlerArgs() { TrendPoints = TrendDataPoints.ToArray() });
 
-            changeColorOfSpline(Colors.Black);
+            ChangeColorOfSpline(Colors.Black);
         }
 
         void DataGraph_MouseRightButtonDown(object sender, MouseButtonEventArgs e)
@@ -306,11 +306,11 @@ namespace VeldeZo.Components.CognitiveControls.Graph
 
             this.TrendDataPoints.ToList().ForEach(point =>
             {
-                var temp = distance(point, pt);
-                if (temp <= distanceClosest)
+                var pointDistance = distance(point, pt);
+                if (pointDistance <= distanceClosest)
                 {
                     closest = point;
-                    distanceClosest = temp;
+                    distanceClosest = pointDistance;
                 }
             });
 

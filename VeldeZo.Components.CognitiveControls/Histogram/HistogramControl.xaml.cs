@@ -177,7 +177,7 @@ namespace VeldeZo.Components.CognitiveControls.Histogram
                 this.NormalDistributionPoints = new ObservableCollection<Point>();
             }
 
-            var normalDistrubtionPoints = new List<Point>();
+            var curvePoints = new List<Point>();
 
             for (var i = 0; i < this.numberOfBins; i++)
             {
@@ -188,12 +188,12 @@ namespace VeldeZo.Components.CognitiveControls.Histogram
 
                 var y = GetNormalDistributionPdf(mean, stdev, x);
 
-                normalDistrubtionPoints.Add(new Point(i, y));
+                curvePoints.Add(new Point(i, y));
             }
 
-            var sum = normalDistrubtionPoints.Select(val => val.Y).Sum();
+            var sum = curvePoints.Select(val => val.Y).Sum();
 
-            normalDistrubtionPoints.ForEach(
+            curvePoints.ForEach(
                 point => this.NormalDistributionPoints.Add(new Point(point.X, point.Y / sum)));
 
             this.normalSeries.ItemsSource = this.NormalDistributionPoints;

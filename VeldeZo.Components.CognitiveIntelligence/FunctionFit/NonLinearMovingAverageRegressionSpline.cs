@@ -50,12 +50,12 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
             
             var kernel = new LinearKernel(mean);
             
-            var d1 = 0.0;
+            var kernelSum = 0.0;
             for (int i = 0; i < numberOfIntervals; i++)
             {
                 var x = (double)i;
-                var ki = kernel.value(x);
-                d1 += ki;
+                var ki = kernel.Value(x);
+                kernelSum += ki;
             }
             
             // the width of each interval is the range scaled by the normalised kernel value of that interval.
@@ -67,7 +67,7 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
 
             for (int i = 0; i < numberOfIntervals; i++)
             {
-                intervalWidthX = kernel.value(i)/d1*rangeX;
+                intervalWidthX = kernel.Value(i)/kernelSum*rangeX;
                 var isLast = i == numberOfIntervals - 1;
                 var upper = isLast ? maxX : lower + intervalWidthX;
                 // A measure on the boundary belongs to the interval above it; the last interval keeps its upper end.
@@ -110,7 +110,7 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
                 this.Mean = mean;
             }
 
-            public double value(double x)
+            public double Value(double x)
             {
                 return 1 / (1 + Math.Abs(Mean - x));
             }

@@ -15,16 +15,16 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
         private NonLinearMovingAverageRegressionSpline trendEstimator;
         private readonly List<PropertyValuePoint> lineCollection = new List<PropertyValuePoint>();
         private readonly Dictionary<double, double> valuesCache = new Dictionary<double, double>();
-        private readonly int numberOfZones;
+        private readonly int numberOfIntervals;
         private double? minimum;
         private double? maximum;
         private readonly double? givenMinimum;
         private readonly double? givenMaximum;
         private IReadOnlyCollection<PropertyValuePoint> fittingPoints;
 
-        public SplineFit(int numberOfZones, double? minimum = null, double? maximum = null)
+        public SplineFit(int numberOfIntervals, double? minimum = null, double? maximum = null)
         {
-            this.numberOfZones = numberOfZones;
+            this.numberOfIntervals = numberOfIntervals;
             this.minimum = minimum;
             this.maximum = maximum;
             this.givenMinimum = minimum;
@@ -52,7 +52,7 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
             {
                 maximum = dataset.Select(val => val.MeasureValue).Max();
             }
-            trendEstimator = new NonLinearMovingAverageRegressionSpline(numberOfZones, dataset);
+            trendEstimator = new NonLinearMovingAverageRegressionSpline(numberOfIntervals, dataset);
             Datum = trendEstimator.GetDatum();
             FittingPoints = trendEstimator.Centroids;
             return 1;
@@ -64,15 +64,15 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
             {
                 return valuesCache[x];
             }
-            var upperval = lineCollection.Where(val => val.MeasureValue <= x).ToList();
-            var lowerval = lineCollection.Where(val => val.MeasureValue >= x).ToList();
-            PropertyValuePoint a1; 
-            if (upperval.Count > 0) a1 = upperval.OrderByDescending(val => val.MeasureValue).First();
-            else a1 = lowerval.OrderBy(val => val.MeasureValue).First();
-            PropertyValuePoint b1; if (lowerval.Count > 0) b1 = lowerval.OrderBy(val => val.MeasureValue).First();
-            else b1 = upperval.OrderByDescending(val => val.MeasureValue).First();
-            var actualDistance = b1.MeasureValue == a1.MeasureValue ? 0 : (x - a1.MeasureValue)/(b1.MeasureValue - a1.MeasureValue);
-            var y = a1.PropertyValue + actualDistance * (b1.PropertyValue - a1.PropertyValue);
+            var pointsBelow = lineCollection.Where(val => val.MeasureValue <= x).ToList();
+            var pointsAbove = lineCollection.Where(val => val.MeasureValue >= x).ToList();
+            PropertyValuePoint below; 
+            if (pointsBelow.Count > 0) below = pointsBelow.OrderByDescending(val => val.MeasureValue).First();
+            else below = pointsAbove.OrderBy(val => val.MeasureValue).First();
+            PropertyValuePoint above; if (pointsAbove.Count > 0) above = pointsAbove.OrderBy(val => val.MeasureValue).First();
+            else above = pointsBelow.OrderByDescending(val => val.MeasureValue).First();
+            var fraction = above.MeasureValue == below.MeasureValue ? 0 : (x - below.MeasureValue)/(above.MeasureValue - below.MeasureValue);
+            var y = below.PropertyValue + fraction * (above.PropertyValue - below.PropertyValue);
             valuesCache.Add(x,y);
             return y;
         }

@@ -16,9 +16,9 @@ namespace VeldeZo.Components.CognitiveIntelligence.Services
 
 		public IModelFit Fit(IReadOnlyCollection<PropertyValuePoint> data, double? minimum = null, double? maximum = null)
 		{
-			var parametrizedFitting = new SplineFit(6, minimum, maximum);
-			parametrizedFitting.Fit(data);
-			return parametrizedFitting;
+			var splineFit = new SplineFit(6, minimum, maximum);
+			splineFit.Fit(data);
+			return splineFit;
 		}
 
 		public IReadOnlyCollection<PropertyValuePoint> DetrendData(IReadOnlyCollection<PropertyValuePoint> data, IModelFit fittedTrend)

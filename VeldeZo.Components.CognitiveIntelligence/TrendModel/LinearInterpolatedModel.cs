@@ -21,23 +21,23 @@ namespace VeldeZo.Components.CognitiveIntelligence.TrendModel
 				return ValueCache[x];
 			}
 
-			var nextPoints = LineCollection.Where(val => val.MeasureValue <= x).ToList();
-			var prevPoints = LineCollection.Where(val => val.MeasureValue >= x).ToList();
+			var pointsBelow = LineCollection.Where(val => val.MeasureValue <= x).ToList();
+			var pointsAbove = LineCollection.Where(val => val.MeasureValue >= x).ToList();
 
-			PropertyValuePoint nextIndustrial;
-			PropertyValuePoint prevIndustrial;
+			PropertyValuePoint below;
+			PropertyValuePoint above;
 			
-			if (nextPoints.Count > 0) nextIndustrial = nextPoints.OrderByDescending(val => val.MeasureValue).First();
-			else nextIndustrial = prevPoints.OrderBy(val => val.MeasureValue).First();
+			if (pointsBelow.Count > 0) below = pointsBelow.OrderByDescending(val => val.MeasureValue).First();
+			else below = pointsAbove.OrderBy(val => val.MeasureValue).First();
 
-			if (prevPoints.Count > 0) {
-				prevIndustrial = prevPoints.OrderBy(val => val.MeasureValue).First();
+			if (pointsAbove.Count > 0) {
+				above = pointsAbove.OrderBy(val => val.MeasureValue).First();
 			} else {
-				prevIndustrial = nextPoints.OrderByDescending(val => val.MeasureValue).First();
+				above = pointsBelow.OrderByDescending(val => val.MeasureValue).First();
 			}
 
-			var w = prevIndustrial.MeasureValue == nextIndustrial.MeasureValue ? 0 : (x - nextIndustrial.MeasureValue) / (prevIndustrial.MeasureValue - nextIndustrial.MeasureValue);
-			var fittedValue = nextIndustrial.PropertyValue + w * (prevIndustrial.PropertyValue - nextIndustrial.PropertyValue);
+			var fraction = above.MeasureValue == below.MeasureValue ? 0 : (x - below.MeasureValue) / (above.MeasureValue - below.MeasureValue);
+			var fittedValue = below.PropertyValue + fraction * (above.PropertyValue - below.PropertyValue);
 
 			ValueCache[x] = fittedValue;
 

@@ -8,7 +8,7 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Controls
     {
         public ObservableCollection<ActionHistoryItem> ActionHistory { get; set; }
 
-        private int Count = 1;
+        private int count = 1;
 
         public ActionHistoryControl()
         {
@@ -18,19 +18,19 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Controls
         }
 
         /// <summary>Adds the specified action to the history.</summary>
-        /// <param name="Name">The name of the action.</param>
-        public void Add(string Name)
+        /// <param name="name">The name of the action.</param>
+        public void Add(string name)
         {
             // Build the action history item
             var item = new ActionHistoryItem();
-            item.ActionName = Name + "  >>";
-            item.ActionCount = Count;
+            item.ActionName = name + "  >>";
+            item.ActionCount = count;
 
             // Only add the action if it is not already in the history
             if (!ActionHistory.Contains(item))
             {
                 ActionHistory.Add(item);
-                Count++;
+                count++;
             }
         }
     }

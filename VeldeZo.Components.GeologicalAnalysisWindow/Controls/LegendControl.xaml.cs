@@ -28,12 +28,12 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Controls
         {
             // Loop through and add all the zones and sub zones to the table
             var zoneCount = 0;
-            var RowNumber = 0;
+            var rowNumber = 0;
             byte subRow = 0;
             byte zoneRow = 0;
             Zones.Clear();
-            Grid1.Children.Clear();
-            Grid1.RowDefinitions.Clear();
+            legendGrid.Children.Clear();
+            legendGrid.RowDefinitions.Clear();
 
             // A zone with no subzones has no rows
             foreach (var zone in zones.Where(zone => zone.Subzones != null && zone.Subzones.Length > 0))
@@ -42,12 +42,12 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Controls
                 var zoneColor = GetColour(zone);
 
                 // Create a rectangle that covers all the sub zone rows
-                var zoneRect = CreateZoneRectangle(zone, RowNumber, zoneColor);
+                var zoneRect = CreateZoneRectangle(zone, rowNumber, zoneColor);
 
                 // Add the rectangle to the grid and its associated label
-                Grid1.Children.Add(zoneRect);
-                var zoneName = CreateZoneName(zone, RowNumber);
-                Grid1.Children.Add(zoneName);
+                legendGrid.Children.Add(zoneRect);
+                var zoneName = CreateZoneName(zone, rowNumber);
+                legendGrid.Children.Add(zoneName);
 
                 zoneCount++;
 
@@ -57,21 +57,21 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Controls
                     zoneRow++;
 
                     // Add a new row
-                    Grid1.RowDefinitions.Add(new RowDefinition());
+                    legendGrid.RowDefinitions.Add(new RowDefinition());
 
                     // Grab subzone colour
                     var subzoneColor = GetColour(subzone);
 
                     // Create a rectangle that covers the sub zone row
-                    var subzoneRect = CreateSubZoneRectangle(subzone, RowNumber, subzoneColor);
+                    var subzoneRect = CreateSubZoneRectangle(subzone, rowNumber, subzoneColor);
 
                     // Add the rectangle to the grid and its associated label
-                    Grid1.Children.Add(subzoneRect);
-                    var zoneSubName = CreateSubZoneName(subzone, RowNumber);
-                    Grid1.Children.Add(zoneSubName);
+                    legendGrid.Children.Add(subzoneRect);
+                    var zoneSubName = CreateSubZoneName(subzone, rowNumber);
+                    legendGrid.Children.Add(zoneSubName);
 
                     subRow++;
-                    RowNumber++;
+                    rowNumber++;
                 }
             }
         }
@@ -86,15 +86,15 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Controls
                 Stroke = new SolidColorBrush(Colors.DimGray),
             };
 
-            var z = 0;
+            var subzoneCount = 0;
             foreach (var row in zone.Subzones)
             {
-                z++;
+                subzoneCount++;
             }
 
             zoneRect.SetValue(Grid.RowProperty, rowNumber);
             zoneRect.SetValue(Grid.ColumnProperty, 0);
-            zoneRect.SetValue(Grid.RowSpanProperty, z);
+            zoneRect.SetValue(Grid.RowSpanProperty, subzoneCount);
 
             return zoneRect;
         }
@@ -111,16 +111,16 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Controls
                 HorizontalAlignment = HorizontalAlignment.Center
             };
 
-            var z = 0;
+            var subzoneCount = 0;
 
             foreach (var row in zone.Subzones)
             {
-                z++;
+                subzoneCount++;
             }
 
             zoneName.SetValue(Grid.RowProperty, rowNumber);
             zoneName.SetValue(Grid.ColumnProperty, 0);
-            zoneName.SetValue(Grid.RowSpanProperty, z);
+            zoneName.SetValue(Grid.RowSpanProperty, subzoneCount);
 
             return zoneName;
         }

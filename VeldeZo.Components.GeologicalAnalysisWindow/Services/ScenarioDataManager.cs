@@ -219,20 +219,20 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Services
             var replacingBindingIndex = this.bindingIndexes.ContainsKey(trendType);
 
             // a new trend gets the next binding index, an existing trend reuses its own
-            int tempBindingIndex;
+            int trendBindingIndex;
             if (!replacingBindingIndex)
             {
-                tempBindingIndex = bindingIndex + 1;
-                this.trendTypeByIndex[tempBindingIndex] = trendType;
-                this.bindingIndexes.Add(trendType, tempBindingIndex);
+                trendBindingIndex = bindingIndex + 1;
+                this.trendTypeByIndex[trendBindingIndex] = trendType;
+                this.bindingIndexes.Add(trendType, trendBindingIndex);
             }
             else
             {
-                tempBindingIndex = bindingIndexes[trendType];
+                trendBindingIndex = bindingIndexes[trendType];
             }
 
             // apply all detrending
-            var index = tempBindingIndex;
+            var index = trendBindingIndex;
             do
             {
                 ApplyDetrending(index);
@@ -243,7 +243,7 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Services
             if (!replacingBindingIndex)
             {
                 // a new trend was added, so bind to its detrended values
-                this.bindingIndex = tempBindingIndex;
+                this.bindingIndex = trendBindingIndex;
             }
 
             stopwatch.Stop();

@@ -13,9 +13,9 @@ namespace VeldeZo.Core.Utilities
 
         public static bool AreEqual(Image image1, Image image2)
         {
-            var tempImage2 = ImageToByte(image1);
-            var tempImage1 = ImageToByte(image2);
-            return tempImage1.SequenceEqual(tempImage2);
+            var bytes1 = ImageToByte(image1);
+            var bytes2 = ImageToByte(image2);
+            return bytes2.SequenceEqual(bytes1);
         }
     }
 }

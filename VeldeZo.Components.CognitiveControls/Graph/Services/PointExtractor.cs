@@ -20,8 +20,8 @@ namespace VeldeZo.Components.CognitiveControls.Graph.Services
             // Extract all unique measure values from the reference data.
             var measureAxisPoints = sourceData.Select(dataItem => dataItem.MeasureValue).Distinct().ToArray();
 
-            // Calculate averages of VJp* levels
-            // for given unique Vr
+            // Calculate the average property value
+            // for each unique measure value
             foreach (var measureValue in measureAxisPoints)
             {
                 // Create a data item based on the averaged data from

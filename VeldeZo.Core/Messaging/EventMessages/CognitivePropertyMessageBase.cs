@@ -48,32 +48,32 @@ namespace VeldeZo.Core.Messaging
 
     public class CognitivePropertyUpscaledMessage : CognitivePropertyMessageBase
     {
-        private const string PropertyAddedMessage = "Property Upscaled";
+        private const string PropertyUpscaledMessage = "Property Upscaled";
 
         public CognitivePropertyUpscaledMessage()
         {
-            Message = PropertyAddedMessage;
+            Message = PropertyUpscaledMessage;
         }
 
         public CognitivePropertyUpscaledMessage(CognitivePropertyDto property, GridDto grid) : base(property, grid)
         {
-            Message = PropertyAddedMessage;
+            Message = PropertyUpscaledMessage;
         }
     }
 
     public class CognitivePropertyRemovedFromModelMessage : CognitivePropertyMessageBase
     {
-        private const string PropertyRemovedMessage = "Property Removed from Model";
+        private const string PropertyRemovedFromModelMessage = "Property Removed from Model";
 
         public CognitivePropertyRemovedFromModelMessage()
         {
-            Message = PropertyRemovedMessage;
+            Message = PropertyRemovedFromModelMessage;
         }
 
         public CognitivePropertyRemovedFromModelMessage(CognitivePropertyDto property, GridDto grid)
             : base(property, grid)
         {
-            Message = PropertyRemovedMessage;
+            Message = PropertyRemovedFromModelMessage;
         }
     }
 }

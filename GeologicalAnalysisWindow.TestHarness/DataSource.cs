@@ -129,9 +129,8 @@ namespace GeologicalAnalysisWindow.TestHarness
             foreach (var name in itemParts.Where(x => !string.IsNullOrEmpty(x) && x != "FACIES"))
             {
                 var icon = (System.Drawing.Bitmap)System.Drawing.Image.FromFile("Images/" + name + ".png");
-                byte localNumber = number;
-                faciesList.Add(new FaciesDto { Name = name, Icon = icon, Number = localNumber });
-                faciesIndex[name] = localNumber;
+                faciesList.Add(new FaciesDto { Name = name, Icon = icon, Number = number });
+                faciesIndex[name] = number;
                 number += 1;
             }
 

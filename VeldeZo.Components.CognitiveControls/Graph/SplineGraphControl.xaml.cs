@@ -153,7 +153,7 @@ namespace VeldeZo.Components.CognitiveControls.Graph
                     this.BinnedPoints,
                     this.MidPoints,
                     this.LineDataPoints,
-                    (UserDefinedPointCollection)this.TrendDataPoints);
+                    this.TrendDataPoints);
             }
         }
 
@@ -200,7 +200,7 @@ namespace VeldeZo.Components.CognitiveControls.Graph
             }
             else
             {
-                this.dataSeries.IsTransposed = true; ;
+                this.dataSeries.IsTransposed = true;
                 this.pointSeries.IsTransposed = true;
                 this.midPointSeries.IsTransposed = true;
                 this.fittedLineSeries.IsTransposed = true;
@@ -257,8 +257,7 @@ namespace VeldeZo.Components.CognitiveControls.Graph
 
         private void ChangeColorOfSpline(Color newColor)
         {
-            SolidColorBrush scb = new SolidColorBrush(newColor);
-            this.fittedLineSeries.Interior = scb;
+            this.fittedLineSeries.Interior = new SolidColorBrush(newColor);
         }
 
         private void DataGraph_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)

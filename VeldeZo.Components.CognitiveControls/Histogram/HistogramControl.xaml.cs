@@ -121,8 +121,7 @@ namespace VeldeZo.Components.CognitiveControls.Histogram
 
             foreach (var index in data.Where(val => !double.IsNaN(val)))
             {
-                var i = index;
-                this.binDictionary[i] += 1;
+                this.binDictionary[index] += 1;
             }
 
             this.intervalDictionary = new Dictionary<int, double>();

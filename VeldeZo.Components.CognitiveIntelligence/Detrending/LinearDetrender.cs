@@ -12,10 +12,8 @@ namespace VeldeZo.Components.CognitiveIntelligence.Detrending
         {
             modelFit.Fit(dataset);
             var model = modelFit.ExportToModel();
-            var detrendedData = dataset.Select(datapoint => new {Point = datapoint, X = datapoint.MeasureValue})
-                                       .Select(c => new {c,Y = c.Point.PropertyValue,})
-                                       .Select(c => new {c, Yhat = model.Apply(c.c.X)}).Select(c => new{c,Delta = c.c.Y - c.Yhat})
-                                       .Select(c => new PropertyValuePoint(c.c.c.c.X, c.Delta)).ToList();
+            var detrendedData = dataset.Select(datapoint => new PropertyValuePoint(datapoint.MeasureValue, datapoint.PropertyValue - model.Apply(datapoint.MeasureValue)))
+                                       .ToList();
             return new ParametricDetrendedDataset(model, detrendedData);
         }
     }

@@ -56,19 +56,12 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
 
             Func<double, double> evaluator = (hillValue) =>
             {
-                return dataset.Select(datum => new
-                {
-                    datum, prediction = Sigmoid(
+                return dataset.Select(datum => Math.Pow(Sigmoid(
                         estimateYMin,
                         estimateYMax,
                         estimateX50,
                         hillValue,
-                        datum.MeasureValue)
-                }).Select(c => new
-                {
-                    predictionCalc = c,
-                    real = c.datum.PropertyValue
-                }).Select(c => Math.Pow(c.predictionCalc.prediction - c.real, 2)).Sum();
+                        datum.MeasureValue) - datum.PropertyValue, 2)).Sum();
             };
 
             var optValueSearch = new BrentSearch(evaluator, -10, 10);
@@ -95,10 +88,7 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
 
         public IModel ExportToModel()
         {
-            Func<double, double> measureTransformation = Apply;
-
-            var model = new LogisticModel(this.min, this.max, hill, this.x50, measureTransformation);
-            return model;
+            return new LogisticModel(this.min, this.max, hill, this.x50, Apply);
         }
 
         public IReadOnlyCollection<PropertyValuePoint> ExportToPoints()
@@ -116,11 +106,8 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
 
             splinePoints = GenerateLogisticPoints(dataset, distance, step);
 
-            var sppoints = new List<PropertyValuePoint>();
-            splinePoints.ForEach(val => sppoints.Add(val));
-
             lineCollection.Clear();
-            lineInterpolator.InterpolateCubic(sppoints, xMin, xMax, distance).ToList().ForEach(val => lineCollection.Add(val));
+            lineInterpolator.InterpolateCubic(splinePoints, xMin, xMax, distance).ToList().ForEach(val => lineCollection.Add(val));
         }
 
         private List<PropertyValuePoint> GenerateLogisticPoints(IReadOnlyCollection<PropertyValuePoint> dataset,

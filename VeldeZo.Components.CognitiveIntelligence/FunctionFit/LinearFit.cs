@@ -65,11 +65,8 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
 
             splinePoints = GenerateLinearPoints(dataset, distance, step);
 
-            var sppoints = new List<PropertyValuePoint>();
-            splinePoints.ForEach(val => sppoints.Add(val));
-
             lineCollection.Clear();
-            lineInterpolator.InterpolateCubic(sppoints, xMin, xMax, distance).ToList().ForEach(val => lineCollection.Add(val));
+            lineInterpolator.InterpolateCubic(splinePoints, xMin, xMax, distance).ToList().ForEach(val => lineCollection.Add(val));
         }
 
         public double Apply(double x)

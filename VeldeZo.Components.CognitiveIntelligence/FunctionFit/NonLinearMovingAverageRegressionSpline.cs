@@ -26,10 +26,8 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
         public NonLinearMovingAverageRegressionSpline(int numberOfIntervals, IReadOnlyCollection<PropertyValuePoint> dataset)
         {
             Dataset = dataset;
-            var dimensionX = dataset.ToArray();
-            var dimensionY = dataset.ToArray();
-            var orderedDimensionX = dimensionX.OrderBy(val => val.MeasureValue).ToList();
-            var orderedDimensionY = dimensionY.OrderBy(val => val.PropertyValue).ToList();
+            var orderedDimensionX = dataset.OrderBy(val => val.MeasureValue).ToList();
+            var orderedDimensionY = dataset.OrderBy(val => val.PropertyValue).ToList();
 
             Centroids = new List<PropertyValuePoint>();
 
@@ -53,9 +51,7 @@ namespace VeldeZo.Components.CognitiveIntelligence.FunctionFit
             var kernelSum = 0.0;
             for (int i = 0; i < numberOfIntervals; i++)
             {
-                var x = (double)i;
-                var ki = kernel.Value(x);
-                kernelSum += ki;
+                kernelSum += kernel.Value(i);
             }
             
             // the width of each interval is the range scaled by the normalised kernel value of that interval.

@@ -40,7 +40,7 @@ namespace VeldeZo.Components.CognitiveIntelligence.Services
             }
             var tolerance = intervalWidth / 2.0;
 
-            return data.Select(item => new { item, measure = values.First(x => (item.MeasureValue - x) < tolerance) }).Select(c => new PropertyValuePoint(c.measure, c.item.PropertyValue)).ToList();
+            return data.Select(item => new PropertyValuePoint(values.First(x => (item.MeasureValue - x) < tolerance), item.PropertyValue)).ToList();
         }
     }
 }

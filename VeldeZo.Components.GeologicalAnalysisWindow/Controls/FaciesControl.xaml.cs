@@ -44,7 +44,7 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Controls
                 faciesItem.FaciesNumber = item.Number;
 
                 Facies.Add(faciesItem);
-            };
+            }
         }
 
         private void CheckBox_Checked(object sender, RoutedEventArgs e)

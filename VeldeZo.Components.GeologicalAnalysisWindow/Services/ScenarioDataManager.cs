@@ -98,13 +98,12 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Services
                 row[2] = item.Cell.Z;
                 row[3] = item.Cell.K;
                 row[4] = item.FaciesNumber;
-                row[5] = item.Value;
+                row[InitialBindingIndex] = item.Value;
                 this.underlyingData[index] = row;
                 index++;
             }
 
-            var bindable = data.Select(i => i.Value).ToArray();
-            this.InputData = bindable;
+            this.InputData = data.Select(i => i.Value).ToArray();
 
             DoBind(false);
         }
@@ -162,8 +161,7 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Services
             yield return "X, Y, Z, K, FN, PV, f1(PV), f2(PV), f3(PV), f4(PV)";
             foreach (var row in this.underlyingData)
             {
-                var rowValue = string.Join(",", row.Select(value => Convert.ToString(value, CultureInfo.InvariantCulture)));
-                yield return rowValue;
+                yield return string.Join(",", row.Select(value => Convert.ToString(value, CultureInfo.InvariantCulture)));
             }
         }
 
@@ -175,8 +173,7 @@ namespace VeldeZo.Components.GeologicalAnalysisWindow.Services
             BindData(AnalysisTrendType.Depth, limits['Z'], reApplyTrend);
 
             // Bind returns output data for correct property currently being returned
-            var returnedData = this.underlyingData.Select(row => (double)row[bindingIndex]).ToArray();
-            this.OutputData = returnedData;
+            this.OutputData = this.underlyingData.Select(row => (double)row[bindingIndex]).ToArray();
             stopwatch.Stop();
             this.log.Add("Rebind: " + stopwatch.ElapsedMilliseconds);
             stopwatch.Reset();
